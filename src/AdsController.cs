@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AdsController : MonoBehaviour {
+
+
+
+    void ShowRewardedVideo()
+    {
+    }
+}

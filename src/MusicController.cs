@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class MusicController : MonoBehaviour {
+
+    public AudioSource Music;
+
+	
+	void Awake () {
+     
+	}
+	
+}

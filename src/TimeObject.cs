@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TimeObject : MonoBehaviour {
+
+    void Update()
+    {
+    }
+}
