@@ -436,7 +436,7 @@ public class Claw : MonoBehaviour {
 			if (other.gameObject.CompareTag("Fish")) {
 				hitFish = true;
 				childObject = other.gameObject;
-				this.FollowPath = GameObject.Find (childObject.name).GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
 				FollowPath.enabled = false;
 				childObject.transform.SetParent(transform);	
 			} if (other.gameObject.CompareTag("Zemin")) {
@@ -475,21 +475,21 @@ public class Claw : MonoBehaviour {
 			{
 				hitAhtapot = true;
 				childObject = other.gameObject;	
-				this.FollowPath = GameObject.Find (childObject.name).GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("Yengec"))
 			{
 				hitYengec	= true;
 				childObject = other.gameObject;
-				this.FollowPath = GameObject.Find (childObject.name).GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("DenizAnasi"))
 			{
 				hitDenizAnasi	= true;
 				childObject = other.gameObject;
-				this.FollowPath = GameObject.Find (childObject.name).GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("GreenGold1"))
