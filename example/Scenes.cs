@@ -47,6 +47,14 @@ public static class Scenes
         return button.gameObject;
     }
 
+    /// <summary>The mark of the chosen rod.</summary>
+    static GameObject Chosen(string name)
+    {
+        var mark = Label(name);
+        mark.text = "chosen";
+        return mark.gameObject;
+    }
+
     static AudioSource Music() => Obj("Music").AddComponent<AudioSource>();
 
     /// <summary>The quit prompt: its Yes and No buttons are joined by tag when it opens.</summary>
@@ -113,10 +121,10 @@ public static class Scenes
         m.secMedium = Btn("secMedium", () => m.Sec(1));
         m.secFast = Btn("secFast", () => m.Sec(2));
         m.secStrong = Btn("secStrong", () => m.Sec(3));
-        m.secDefault1 = Obj("secDefault1");
-        m.secMedium1 = Obj("secMedium1");
-        m.secFast1 = Obj("secFast1");
-        m.secStrong1 = Obj("secStrong1");
+        m.secDefault1 = Chosen("secDefault1");
+        m.secMedium1 = Chosen("secMedium1");
+        m.secFast1 = Chosen("secFast1");
+        m.secStrong1 = Chosen("secStrong1");
         m.buyMedium = Btn("buyMedium", () => m.buy(1), active: false);
         m.buyFast = Btn("buyFast", () => m.buy(2), active: false);
         m.buyStrong = Btn("buyStrong", () => m.buy(3), active: false);

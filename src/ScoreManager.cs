@@ -127,7 +127,13 @@ public class ScoreManager : MonoBehaviour {
 	}
 	//leaderboards
 	public void GotoLeaderBoards(){
-
+		Social.ReportScore(PlayerPrefs.GetInt("GreenGold1Value"), GoldMinerLeaderBoard.leaderboard_green_gold_score, (bool success) => {});
+		Social.ReportScore(PlayerPrefs.GetInt("OrangeGold1Value"), GoldMinerLeaderBoard.leaderboard_orange_gold_score, (bool success) => {});
+		Social.ReportScore(PlayerPrefs.GetInt("BuzGold1Value"), GoldMinerLeaderBoard.leaderboard_ice_gold_score, (bool success) => {});
+		Social.ReportScore(PlayerPrefs.GetInt("PinkGold1Value"), GoldMinerLeaderBoard.leaderboard_pink_gold_score, (bool success) => {});
+		Social.ReportScore(PlayerPrefs.GetInt("PurpleGold1Value"), GoldMinerLeaderBoard.leaderboard_purple_gold_score, (bool success) => {});
+		Social.ReportScore(PlayerPrefs.GetInt("RedGold1Value"), GoldMinerLeaderBoard.leaderboard_red_gold_score, (bool success) => {});
+		Social.ShowLeaderboardUI();
 	}
 
 	/// <summary>
