@@ -8,12 +8,12 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
+    /// <summary>Every catch but GreenGold1, in rows of ten; the specials in the front row.</summary>
     public static readonly string[] CatchTags =
     {
-        "GreenGold2", "OrangeGold1", "OrangeGold2", "OrangeGold3", "OrangeGold4", "PurpleGold1", "PurpleGold2", "PurpleGold3",
-        "RedGold1", "RedGold2", "RedGold3", "RedGold4", "BuzGold1", "BuzGold2", "BuzGold3", "BuzGold4",
-        "PinkGold1", "PinkGold2", "PinkGold3", "PinkGold4", "Rock", "RockLittle", "Yildiz", "Inci", "DenizKabugu", "Boots",
-        "Mayın", "BarrelsAds", "Clock",
+        "Mayın", "BarrelsAds", "Clock", "Inci", "Rock", "OrangeGold1", "PurpleGold1", "RedGold1", "BuzGold1", "PinkGold1",
+        "GreenGold2", "OrangeGold2", "OrangeGold3", "OrangeGold4", "PurpleGold2", "PurpleGold3", "RedGold2", "RedGold3", "RedGold4", "BuzGold2",
+        "BuzGold3", "BuzGold4", "PinkGold2", "PinkGold3", "PinkGold4", "RockLittle", "Yildiz", "DenizKabugu", "Boots",
     };
 
     public static void Register()
