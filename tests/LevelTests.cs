@@ -136,9 +136,11 @@ public class LevelTests : Play
     public void ACaughtFishStopsFollowingItsPath()
     {
         Level1();
-        var fish = Aim("Fish");
+        var fishes = Engine.Active().Where(g => g.CompareTag("Fish")).ToList();
+        var fish = Aim(fishes.Last());
         Do("click Fire1", "wait 0.5");
         Assert.False(fish.GetComponent<FollowPath>().enabled);
+        Assert.True(fishes[0].GetComponent<FollowPath>().enabled);
         Assert.Same(GameObject.Find("Claw").transform, fish.transform.parent);
         Do("wait 1");
         Assert.Equal("10", Text("scoreText"));

@@ -31,11 +31,12 @@ public abstract class Play
     protected static void Level1() => Do("click Levels", "click Level1", "wait 0.02");
 
     /// <summary>Puts the catch of that tag in the rod's line, two units out, where nothing is nearer.</summary>
-    protected static GameObject Aim(string tag)
+    protected static GameObject Aim(string tag) => Aim(GameObject.FindGameObjectWithTag(tag));
+
+    protected static GameObject Aim(GameObject target)
     {
         Object.Destroy(GameObject.Find("GreenGold1"));
         var gun = GameObject.Find("gun1").transform;
-        var target = GameObject.FindGameObjectWithTag(tag);
         target.transform.position = gun.position + gun.rotation * Vector3.down * 2;
         return target;
     }
