@@ -72,18 +72,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj)
         {
-            if (!obj) return;
-            if (obj is GameObject go)
-            {
-                go.transform.SetParent(null);
-                Engine.roots.Remove(go);
-                go.Kill();
-            }
-            else if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-                component.destroyed = true;
-            }
+            if (!(obj is GameObject go) || !go) return;
+            // Killed first, so SetParent leaves it out of the scene's roots.
+            go.Kill();
+            go.transform.SetParent(null);
         }
     }
 
