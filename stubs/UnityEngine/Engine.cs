@@ -112,15 +112,20 @@ namespace UnityEngine
                     Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
                     continue;
                 }
-                foreach (var go in roots.ToArray()) Object.Destroy(go);
-                invokes.Clear();
-                touching.Clear();
+                Unload();
                 SceneName = name;
                 building = true;
                 build();
                 building = false;
                 foreach (var go in roots.ToArray()) Wake(go);
             }
+        }
+
+        static void Unload()
+        {
+            foreach (var go in roots.ToArray()) Object.Destroy(go);
+            invokes.Clear();
+            touching.Clear();
         }
 
         /// <summary>Sends Awake to each behaviour of the object and its children that is active
@@ -165,9 +170,7 @@ namespace UnityEngine
         /// <summary>Empties the scene and all saved state, for a new run.</summary>
         public static void Reset()
         {
-            foreach (var go in roots.ToArray()) Object.Destroy(go);
-            invokes.Clear();
-            touching.Clear();
+            Unload();
             pending = SceneName = null;
             Quit = false;
             Time.time = 0;
