@@ -230,7 +230,7 @@ public static class Scenes
 
         var fish = FishPrefab("Fish", FollowPath.FollowType.MoveTowards);
         var spawn = Obj("SpawnFish").AddComponent<SpawnFish>();
-        spawn.objects = new[] { fish, fish, FishPrefab("Ahtapot", FollowPath.FollowType.MoveTowards),
+        spawn.objects = new[] { fish, FishPrefab("Ahtapot", FollowPath.FollowType.MoveTowards),
             FishPrefab("Yengec", FollowPath.FollowType.MoveTowards), FishPrefab("DenizAnasi", FollowPath.FollowType.Lerp) };
     }
 }

@@ -3,8 +3,8 @@ using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
 
 /// <summary>
-/// Loads the next level and shows a video ad at milestone levels and on every seventh otherwise
-/// counted call.
+/// Loads the next level and shows a video ad at milestone levels and, once seven calls are counted,
+/// on the next other call.
 /// </summary>
 public class LevelManager : MonoBehaviour {
 
@@ -143,7 +143,7 @@ public class LevelManager : MonoBehaviour {
 			SceneManager.LoadScene(LevelName);
 
 		}
-		else if(deger==7){
+		else if(deger>=7){
 			
 			ShowOptions options2 = new ShowOptions();
 			options2 .resultCallback = HandleShowResult;
@@ -151,6 +151,8 @@ public class LevelManager : MonoBehaviour {
 			Advertisement.Show (placementIdVi, options2);
 
 			deger=0;
+			Time.timeScale=1f;
+			SceneManager.LoadScene(LevelName);
 		}
 		else {
 			Time.timeScale=1f;

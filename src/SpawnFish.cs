@@ -12,7 +12,7 @@ public class SpawnFish : MonoBehaviour {
     }
 
     void Spawn(){
-        for(int i = 0;i <= numObjects; i ++){
+        for(int i = 0;i < numObjects; i ++){
             // x uses the int overload of Random.Range, so fish start at whole-number x. y is any
             // float from -4 to 0.5, and z is always 0.
             var pos = new Vector3(
@@ -21,7 +21,7 @@ public class SpawnFish : MonoBehaviour {
                 0
                 );
 
-            int index = Random.Range(1,objects.Length);
+            int index = Random.Range(0,objects.Length);
 
             Instantiate(objects[index],pos,Quaternion.identity);
         }

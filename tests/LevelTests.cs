@@ -32,12 +32,16 @@ public class LevelTests : Play
             Assert.Equal("Level6", Engine.SceneName);
         }
         Do("click Pause", "click Levels", "click Level6");
-        Assert.Equal("LevelManager", Engine.SceneName);
+        Assert.Equal("Level6", Engine.SceneName);
+        Assert.Equal(1, Time.timeScale);
         Assert.Equal("Video", Advertisement.shown.Last());
         Assert.Equal(0, LevelManager.deger);
-        Do("click Level1");
+
+        // The seventh count falls on a milestone: the next other level shows the Video ad.
+        LevelManager.deger = 6;
+        Do("click Pause", "click Levels", "click Level5", "click Pause", "click Levels", "click Level1");
         Assert.Equal("Level1", Engine.SceneName);
-        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(new[] { "rewardedVideo", "Video" }, Advertisement.shown.TakeLast(2));
         Do("click Pause", "click Levels", "click Back");
         Assert.Equal("MainMenu", Engine.SceneName);
     }
@@ -195,7 +199,7 @@ public class LevelTests : Play
     {
         Level1();
         var copies = Engine.Active().Where(g => g.name.EndsWith("Path(Clone)")).ToList();
-        Assert.Equal(6, copies.Count);
+        Assert.Equal(5, copies.Count);
         foreach (var copy in copies)
         {
             var at = copy.transform.position;
@@ -203,6 +207,12 @@ public class LevelTests : Play
             var fish = Engine.Active().Single(g => g.transform.parent == copy.transform && g.GetComponent<FollowPath>() != null);
             Assert.InRange(fish.transform.position.x, at.x - 1.5f, at.x - 1.4f);
         }
+
+        // A spawner with a single kind of fish places copies of it.
+        var spawn = new GameObject("Spawner").AddComponent<SpawnFish>();
+        spawn.objects = new[] { GameObject.Find("SpawnFish").GetComponent<SpawnFish>().objects[0] };
+        Do("wait 0.02");
+        Assert.Equal(10, Engine.Active().Count(g => g.name.EndsWith("Path(Clone)")));
     }
 
     [Fact]
