@@ -69,8 +69,10 @@ public class HighScoreManager : MonoBehaviour {
             Time.timeScale=0;
             closePanel.SetActive (true);
             yesButton = GameObject.FindGameObjectWithTag("Yes").GetComponent<Button>();
+            yesButton.onClick.RemoveAllListeners();
             yesButton.onClick.AddListener(()=>{ YesButton();});
             noButton = GameObject.FindGameObjectWithTag("No").GetComponent<Button>();
+            noButton.onClick.RemoveAllListeners();
             noButton.onClick.AddListener(()=>{ NoButton();});               
         }
 

@@ -247,10 +247,13 @@ public class MarketController : MonoBehaviour {
                 yakala = 1;
                 NeedText.text = "You need 5000 gold";
                 watchButton = GameObject.FindGameObjectWithTag("Watch").GetComponent<Button>();
+                watchButton.onClick.RemoveAllListeners();
                 watchButton.onClick.AddListener(() => { WatchButton(); });
                 cancelButton = GameObject.FindGameObjectWithTag("Cancel").GetComponent<Button>();
+                cancelButton.onClick.RemoveAllListeners();
                 cancelButton.onClick.AddListener(() => { CancelButton(); });
                 buyButton = GameObject.FindGameObjectWithTag("Buy").GetComponent<Button>();
+                buyButton.onClick.RemoveAllListeners();
                 buyButton.onClick.AddListener(() => { BuyAndSave(); });
 
             }
@@ -274,10 +277,13 @@ public class MarketController : MonoBehaviour {
                 yakala = 2;
                 NeedText.text = "You need 15.000 gold";
                 watchButton = GameObject.FindGameObjectWithTag("Watch").GetComponent<Button>();
+                watchButton.onClick.RemoveAllListeners();
                 watchButton.onClick.AddListener(() => { WatchButton(); });
                 cancelButton = GameObject.FindGameObjectWithTag("Cancel").GetComponent<Button>();
+                cancelButton.onClick.RemoveAllListeners();
                 cancelButton.onClick.AddListener(() => { CancelButton(); });
                 buyButton = GameObject.FindGameObjectWithTag("Buy").GetComponent<Button>();
+                buyButton.onClick.RemoveAllListeners();
                 buyButton.onClick.AddListener(() => { BuyAndSave(); });
             }
 
@@ -302,10 +308,13 @@ public class MarketController : MonoBehaviour {
                 yakala = 3;
                 NeedText.text = "You need 30.000 gold";
                 watchButton = GameObject.FindGameObjectWithTag("Watch").GetComponent<Button>();
+                watchButton.onClick.RemoveAllListeners();
                 watchButton.onClick.AddListener(() => { WatchButton(); });
                 cancelButton = GameObject.FindGameObjectWithTag("Cancel").GetComponent<Button>();
+                cancelButton.onClick.RemoveAllListeners();
                 cancelButton.onClick.AddListener(() => { CancelButton(); });
                 buyButton = GameObject.FindGameObjectWithTag("Buy").GetComponent<Button>();
+                buyButton.onClick.RemoveAllListeners();
                 buyButton.onClick.AddListener(() => { BuyAndSave(); });
             }
 
@@ -331,8 +340,10 @@ public class MarketController : MonoBehaviour {
             Time.timeScale = 0;
             closePanel.SetActive(true);
             yesButton = GameObject.FindGameObjectWithTag("Yes").GetComponent<Button>();
+            yesButton.onClick.RemoveAllListeners();
             yesButton.onClick.AddListener(() => { YesButton(); });
             noButton = GameObject.FindGameObjectWithTag("No").GetComponent<Button>();
+            noButton.onClick.RemoveAllListeners();
             noButton.onClick.AddListener(() => { NoButton(); });
         }
 
@@ -388,10 +399,13 @@ public class MarketController : MonoBehaviour {
         // These lookups run after the panel is activated above, because inactive objects are not
         // found by tag.
         watchButton = GameObject.FindGameObjectWithTag("Watch").GetComponent<Button>();
+        watchButton.onClick.RemoveAllListeners();
         watchButton.onClick.AddListener(() => { WatchButton(); });
         cancelButton = GameObject.FindGameObjectWithTag("Cancel").GetComponent<Button>();
+        cancelButton.onClick.RemoveAllListeners();
         cancelButton.onClick.AddListener(() => { CancelButton(); });
         buyButton = GameObject.FindGameObjectWithTag("Buy").GetComponent<Button>();
+        buyButton.onClick.RemoveAllListeners();
         buyButton.onClick.AddListener(() => { BuyAndSave(); });
 
     }
@@ -402,6 +416,7 @@ public class MarketController : MonoBehaviour {
         if (yakala == 1 && PlayerPrefs.GetInt("GoldValue")>=0)
         {
             PlayerPrefs.SetInt("RodMedium", 1);
+            PlayerPrefs.SetInt("GunStyle", yakala);
             PlayerPrefs.SetInt("GoldValue", PlayerPrefs.GetInt("GoldValue") + 0);
             fishScore.text = "Gold Score: " + PlayerPrefs.GetInt("GoldValue").ToString();
             WatchPanel.SetActive(false);
@@ -419,6 +434,7 @@ public class MarketController : MonoBehaviour {
         else if (yakala == 2 && PlayerPrefs.GetInt("GoldValue") >= 0)
         {
             PlayerPrefs.SetInt("RodFast", 1);
+            PlayerPrefs.SetInt("GunStyle", yakala);
             PlayerPrefs.SetInt("GoldValue", PlayerPrefs.GetInt("GoldValue") - 0);
             fishScore.text = "Gold Score: " + PlayerPrefs.GetInt("GoldValue").ToString();
             WatchPanel.SetActive(false);
@@ -436,6 +452,7 @@ public class MarketController : MonoBehaviour {
         else if (yakala == 3 && PlayerPrefs.GetInt("GoldValue") >= 0)
         {
             PlayerPrefs.SetInt("RodStrong", 1);
+            PlayerPrefs.SetInt("GunStyle", yakala);
             PlayerPrefs.SetInt("GoldValue", PlayerPrefs.GetInt("GoldValue") - 0);
             fishScore.text = "Gold Score: " + PlayerPrefs.GetInt("GoldValue").ToString();
             WatchPanel.SetActive(false);

@@ -43,8 +43,9 @@ public class MarketTests : Play
         Assert.Equal(1, Pref("RodStrong"));
         Assert.False(Shown("WatchPanel") || Shown("buyStrong"));
         Assert.True(Shown("secStrong1") && Shown("buyMedium"));
-        Do("click secStrong");
         Assert.Equal(3, Pref("GunStyle"));
+        Do("click Home", "click Market");
+        Assert.True(Shown("secStrong1") && !Shown("secDefault1"));
     }
 
     [Fact]
@@ -64,7 +65,7 @@ public class MarketTests : Play
     [Fact]
     public void AWatchedAdPaysGoldAndASkippedOneNothing()
     {
-        Do("click Market", "click buyMedium", "click Watch");
+        Do("click Market", "click buyMedium", "click Cancel", "click buyMedium", "click Watch");
         Assert.Equal("rewardedVideo", Assert.Single(Advertisement.shown));
         Assert.False(Shown("WatchPanel"));
         Assert.Equal(500, Pref("GoldValue"));
