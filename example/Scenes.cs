@@ -228,9 +228,8 @@ public static class Scenes
         for (var i = 0; i < CatchTags.Length; i++)
             Solid(CatchTags[i], CatchTags[i], xs[i % 10], -1.5f * (i / 10), 0.6f, 0.6f);
 
-        var fish = FishPrefab("Fish", FollowPath.FollowType.MoveTowards);
         var spawn = Obj("SpawnFish").AddComponent<SpawnFish>();
-        spawn.objects = new[] { fish, FishPrefab("Ahtapot", FollowPath.FollowType.MoveTowards),
+        spawn.objects = new[] { FishPrefab("Fish", FollowPath.FollowType.MoveTowards), FishPrefab("Ahtapot", FollowPath.FollowType.MoveTowards),
             FishPrefab("Yengec", FollowPath.FollowType.MoveTowards), FishPrefab("DenizAnasi", FollowPath.FollowType.Lerp) };
     }
 }
