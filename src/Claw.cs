@@ -436,7 +436,7 @@ public class Claw : MonoBehaviour {
 			if (other.gameObject.CompareTag("Fish")) {
 				hitFish = true;
 				childObject = other.gameObject;
-				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent<FollowPath> ();
 				FollowPath.enabled = false;
 				childObject.transform.SetParent(transform);	
 			} if (other.gameObject.CompareTag("Zemin")) {
@@ -475,21 +475,21 @@ public class Claw : MonoBehaviour {
 			{
 				hitAhtapot = true;
 				childObject = other.gameObject;	
-				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent<FollowPath> ();
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("Yengec"))
 			{
 				hitYengec	= true;
 				childObject = other.gameObject;
-				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent<FollowPath> ();
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("DenizAnasi"))
 			{
 				hitDenizAnasi	= true;
 				childObject = other.gameObject;
-				this.FollowPath = childObject.GetComponent ("FollowPath") as FollowPath;
+				this.FollowPath = childObject.GetComponent<FollowPath> ();
 				FollowPath.enabled = false;
 				other.transform.SetParent(transform);
 			}else if(other.gameObject.CompareTag("GreenGold1"))
@@ -616,9 +616,9 @@ public class Claw : MonoBehaviour {
 			{
 				hitClock = true;
 				childObject = other.gameObject;
-				FloatingText.Show (String.Format ("+{0}!", Clock.ToString ()), "PointStarText", new FromWorldPointTextPositioner (Camera.main, childObject.transform.position, 1.5f, 50f));
+				FloatingText.Show (String.Format ("+{0}!", Clock), "PointStarText", new FromWorldPointTextPositioner (Camera.main, childObject.transform.position, 1.5f, 50f));
 				childObject.SetActive (false);
-				scoreManager.ClockPlus(10);
+				scoreManager.ClockPlus(Clock);
 			}
 		}
 		}catch(Exception e){

@@ -114,8 +114,6 @@ namespace UnityEngine
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-        public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type);
-
         public static GameObject Find(string name) => Engine.Active().FirstOrDefault(g => g.name == name);
 
         public static GameObject FindGameObjectWithTag(string tag) => Engine.Active().FirstOrDefault(g => g.tag == tag);
