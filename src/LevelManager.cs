@@ -145,10 +145,10 @@ public class LevelManager : MonoBehaviour {
 		}
 		else if(deger>=7){
 			
-			ShowOptions options2 = new ShowOptions();
-			options2 .resultCallback = HandleShowResult;
+			ShowOptions options = new ShowOptions();
+			options .resultCallback = HandleShowResult;
 
-			Advertisement.Show (placementIdVi, options2);
+			Advertisement.Show (placementIdVi, options);
 
 			deger=0;
 			Time.timeScale=1f;

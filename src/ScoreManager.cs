@@ -154,10 +154,10 @@ public class ScoreManager : MonoBehaviour {
 		}
 	}
 	public void AdsRewerded(){
-		ShowOptions options2 = new ShowOptions();
-		options2 .resultCallback = HandleShowResult;
+		ShowOptions options = new ShowOptions();
+		options .resultCallback = HandleShowResult;
 
-		Advertisement.Show (placementIdRe, options2);  
+		Advertisement.Show (placementIdRe, options);  
 			}
 
 	/// <summary>
