@@ -84,7 +84,7 @@ public class Claw : MonoBehaviour {
 	private bool retracting;
 	private bool zemin;
 	public ScoreManager scoreManager;
-	private Button flapButton;
+	private Button fireButton;
 
 	
 	void Awake() {
@@ -415,8 +415,8 @@ public class Claw : MonoBehaviour {
 				} Destroy (childObject);
 			gameObject.SetActive (false);
 			zemin = false;
-			flapButton = GameObject.FindGameObjectWithTag("Fire1").GetComponent<Button>();
-			flapButton.interactable = true;
+			fireButton = GameObject.FindGameObjectWithTag("Fire1").GetComponent<Button>();
+			fireButton.interactable = true;
 				}
 			}catch(Exception e){
 			Debug.LogException (e, this);
