@@ -17,7 +17,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Console.WriteLine(message);
         public static void LogWarning(object message) => Console.WriteLine("Warning: " + message);
         public static void LogError(object message) => Console.WriteLine("Error: " + message);
         public static void LogException(Exception exception, Object context) => Console.WriteLine("Exception in " + context?.name + ": " + exception);
@@ -58,10 +57,10 @@ namespace UnityEngine
         public void Stop() => isPlaying = false;
     }
 
+    /// <summary>The rope: nothing reads its ends, so they are not kept.</summary>
     public class LineRenderer : Component
     {
-        public readonly Vector3[] positions = new Vector3[2];
-        public void SetPosition(int index, Vector3 position) => positions[index] = position;
+        public void SetPosition(int index, Vector3 position) { }
     }
 
     public class Collider : Component
